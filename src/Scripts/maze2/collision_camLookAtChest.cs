@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class collision_camLookAtChest : MonoBehaviour {
+    public cameraLookAt camLook;
+
+    void OnTriggerEnter(Collider col)
+    {
+        camLook.SwitchtoChest();
+        camLook.SwitchtoMain();
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class collsion_cubeLocation : MonoBehaviour {
+
+    public ObjRef_level_Three objr3;
+    public GameObject mine;
+    public GameObject mineStart;
+    
+    void OnTriggerEnter(Collider col)
+    {
+
+        if (col.gameObject == mine)
+        {
+        }
+    }
+}

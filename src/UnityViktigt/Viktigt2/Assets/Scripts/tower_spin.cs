@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class tower_spin : MonoBehaviour {
+	void Update () {
+		this.transform.Rotate(this.transform.up);
+
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class collision_roads : MonoBehaviour {
+	
+	void OnTriggerEnter (Collider c) {
+		c.transform.position = new Vector3(0,711.5f,0);
+	}
+}

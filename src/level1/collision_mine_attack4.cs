@@ -1,0 +1,52 @@
+using UnityEngine;
+using System.Collections;
+
+public class collision_mine_attack4 : MonoBehaviour {
+	public ObjRef_level_OnePartB objr1B;
+	public GameObject mine4;
+	public GameObject mineStartPoint4;
+	public GameObject floor;
+	public UI ui;
+	bool isTriggered;
+
+	void Start () {
+		Instantiate (mine4, mineStartPoint4.transform.position, mineStartPoint4.transform.rotation);
+	}
+	void OnTriggerEnter (Collider other) {
+		if (other.gameObject == objr1B.player){
+			Debug.Log ("trigger entered");
+			mine4.SetActive (true);
+			mine4.transform.LookAt(objr1B.player.transform.position);
+			isTriggered = true;
+			StartCoroutine(Shoot());
+		}
+	}
+
+	void OnTriggerExit (Collider other) {
+		Debug.Log ("exiting trigger");
+		isTriggered = false;
+		StartCoroutine (Reset (mine4));
+	}
+
+	IEnumerator Reset (GameObject m) {
+		while(!isTriggered){
+			m.transform.position = new Vector3 (mineStartPoint4.transform.position.x, mineStartPoint4.transform.position.y, mineStartPoint4.transform.position.z);
+			if (Vector3.Distance (m.transform.position, floor.transform.position) < 3) {
+				mine4.SetActive (false);
+			}
+			yield return null;
+		}
+	}
+
+	IEnumerator Shoot () {
+		Debug.Log ("shooting has been called");
+		while (isTriggered) {
+			Debug.Log ("Moving the mine towards the object");
+			mine4.transform.position = Vector3.MoveTowards(mine4.transform.position, new Vector3(objr1B.player.transform.position.x - 3f, objr1B.player.transform.position.y - 3f, objr1B.player.transform.position.z), 10 * Time.deltaTime);
+			if (Vector3.Distance (mine4.transform.position, objr1B.player.transform.position) <= 10) {
+				isTriggered = false; 
+			}
+			yield return null;
+		}
+	}
+}
