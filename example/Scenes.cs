@@ -1,0 +1,96 @@
+// The host's part of loading a scene, as Unity's scene files would: the objects that the scripts
+// reference (blank placeholders named after the field that first holds them), the scripts, and their fields.
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+public static class Scenes
+{
+    public static void Register()
+    {
+        Engine.Scenes[0] = MainMenu;
+        Engine.Scenes[1] = LevelOne;
+    }
+
+    // scene 0: the main menu, the save screen and the high-score table
+    static void MainMenu()
+    {
+        BuildUI();
+        var save = Script<UI_SAVE_HANDLER>();
+        Fill(save, "mainSavePanel");
+        Fill(save, "highscorePanel newNamePanel", false);
+        Fill(Script<highScoreHandler>(), "name0 score0 name2 score2 name3 score3");
+        Link();
+    }
+
+    // scene 1: level 1, the rolling world
+    static void LevelOne()
+    {
+        BuildUI();
+        var level = Script<ObjRef_level_One>("Level");
+        Fill(level, "player cenp coin tree tree2 bush treeTop pointLight foeLight SphereRoads startPoint coinCOunt tut1 totalgold");
+        level.cenp.AddComponent<playerment>();
+        level.coin.AddComponent<collision_coin>();
+        level.coin.AddComponent<rotate_coin>();
+        level.coinEndPoints = Row("coinEndPoints", 2, 20, 711.5f, 0);
+        level.forest = new List<GameObject> { level.tree };
+        level.forest2 = new List<GameObject> { level.tree2 };
+        level.bushes = new List<GameObject> { level.bush };
+        level.canopy = new List<GameObject> { level.treeTop };
+        level.startPoint.transform.position = new Vector3(0, 711.5f, 0);
+        level.foeLight.transform.position = new Vector3(0, 711.5f, 300);
+        var enemy = new GameObject("enemy");
+        enemy.transform.position = new Vector3(0, 711.5f, 100);
+        enemy.AddComponent<collision_enemy>().prey = level.player;
+        enemy.AddComponent<enemyment>();
+        var pool = Script<POOL>();
+        pool.theObjects = Row("theObjects", 2, 0, 0, 50);
+        pool.theObjectsIndex = new List<int> { 0, 1 };
+        pool.theObjectsSpawnPoints = Row("theObjectsSpawnPoints", 2, -20, 711.5f, 40).Select(o => o.transform).ToList();
+        Script<collision_roads>();
+        Script<collision_Sides>();
+        Link();
+    }
+
+    // every scene's UI, with each object that UI's code reads
+    static void BuildUI()
+    {
+        var ui = Script<UI>();
+        Fill(ui, "ScoreText HealthBarText TimerText mainMenuPanel PlayerUI ctrlbutton buttonStart playersName");
+        Fill(ui, "creditsPanel highScorePanel youlosePanel teach teach2 addedlevel1help addedlevel2help addedlevelREAL2help crtlList error", false);
+        ui.buttonStart.transform.position = new Vector3(100, 50, 0);
+    }
+
+    // a script on an object named after its class, or after the name given
+    static T Script<T>(string name = null) where T : MonoBehaviour => new GameObject(name ?? typeof(T).Name).AddComponent<T>();
+
+    // each named field gets a new object named after it, carrying the component that the field takes
+    static void Fill(object script, string fields, bool active = true)
+    {
+        foreach (var name in fields.Split(' '))
+        {
+            var field = script.GetType().GetField(name);
+            var o = new GameObject(name);
+            o.SetActive(active);
+            field.SetValue(script, field.FieldType == typeof(GameObject) ? o : field.FieldType == typeof(Transform) ? o.transform : o.AddComponent(field.FieldType));
+        }
+    }
+
+    // count objects name0, name1, ... from (x, y, z), 10 apart along x
+    static List<GameObject> Row(string name, int count, float x, float y, float z) => Enumerable.Range(0, count).Select(i =>
+    {
+        var o = new GameObject(name + i);
+        o.transform.position = new Vector3(x + 10 * i, y, z);
+        return o;
+    }).ToList();
+
+    // as the scene's inspector links them: each unset field that takes a script gets the scene's script of that type
+    static void Link()
+    {
+        var scripts = Engine.Objects.SelectMany(o => o.GetComponents<MonoBehaviour>()).ToList();
+        foreach (var s in scripts)
+            foreach (var field in s.GetType().GetFields())
+                if (field.GetValue(s) == null && typeof(MonoBehaviour).IsAssignableFrom(field.FieldType))
+                    field.SetValue(s, scripts.FirstOrDefault(field.FieldType.IsInstanceOfType));
+    }
+}
