@@ -185,5 +185,26 @@ public class UI : MonoBehaviour {
                 error.gameObject.SetActive(true);
                 return;
             }
+        int playerScore = PlayerPrefs.GetInt("playerScore");
+        sp1 = PlayerPrefs.GetInt("highscore1");
+        sp2 = PlayerPrefs.GetInt("highscore2");
+        sp3 = PlayerPrefs.GetInt("highscore3");
+        if (playerScore > sp1) {
+            PlayerPrefs.SetString("thirdplace", PlayerPrefs.GetString("secondplace"));
+            PlayerPrefs.SetInt("highscore3", sp2);
+            PlayerPrefs.SetString("secondplace", PlayerPrefs.GetString("firstplace"));
+            PlayerPrefs.SetInt("highscore2", sp1);
+            PlayerPrefs.SetString("firstplace", playersName.text.Trim());
+            PlayerPrefs.SetInt("highscore1", playerScore);
+        } else if (playerScore > sp2) {
+            PlayerPrefs.SetString("thirdplace", PlayerPrefs.GetString("secondplace"));
+            PlayerPrefs.SetInt("highscore3", sp2);
+            PlayerPrefs.SetString("secondplace", playersName.text.Trim());
+            PlayerPrefs.SetInt("highscore2", playerScore);
+        } else if (playerScore > sp3) {
+            PlayerPrefs.SetString("thirdplace", playersName.text.Trim());
+            PlayerPrefs.SetInt("highscore3", playerScore);
+        }
+        PlayerPrefs.Save();
     }
 }
