@@ -46,7 +46,7 @@ public class playerment_stage2 : MonoBehaviour {
             }
             if(objr1B.timer >= 30)
             {
-                isForward = false;
+                isForward = true;
                 objr1B.timer = 0;
             }
         }
@@ -93,7 +93,7 @@ public class playerment_stage2 : MonoBehaviour {
             }
             if(objr1B.timer  >= 30)
             {
-                isForward = true;
+                isForward = false;
                 objr1B.timer = 0;
             }
         }
