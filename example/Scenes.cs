@@ -10,6 +10,7 @@ public static class Scenes
     {
         Engine.Scenes[0] = MainMenu;
         Engine.Scenes[1] = LevelOne;
+        Engine.Scenes[2] = LevelOneB;
     }
 
     // scene 0: the main menu, the save screen and the high-score table
@@ -52,6 +53,38 @@ public static class Scenes
         Link();
     }
 
+    // scene 2: level 1B, gems and mines
+    static void LevelOneB()
+    {
+        BuildUI();
+        var level = Script<ObjRef_level_OnePartB>("Level");
+        Fill(level, "player startPoint minesEndPoint gemcountpanel tut2 firstpanel gemcounttotal");
+        level.player.AddComponent<playerment_stage2>();
+        level.startPoint.transform.position = new Vector3(0, 10, 0);
+        level.gems = Row("gems", 2, 0, 0, 100);
+        level.gems.ForEach(g => g.AddComponent<collision_gempoint>());
+        level.gemSpawn = Row("gemSpawn", 2, 30, 10, 40);
+        Script<s2envoMove>("s2m");
+        var floor = Script<collision_mineFallIntoFloor>("floor");
+        floor.transform.position = new Vector3(0, -100, 0);
+        var zones = new MonoBehaviour[] { Script<collsion_mineAttack>("cma"), Script<collision_mine_attack2>(), Script<collision_mine_attack3>(), Script<collision_mine_attack4>() };
+        for (int i = 0; i < zones.Length; i++)
+        {
+            string n = i == 0 ? "" : (i + 1).ToString();
+            var mineAndStart = Fill(zones[i], "mine" + n + " mineStartPoint" + n);
+            foreach (var o in mineAndStart) o.transform.position = new Vector3(20 * i - 30, 10, 20);
+            mineAndStart[0].SetActive(false);
+            zones[i].GetType().GetField("floor").SetValue(zones[i], floor.gameObject);
+        }
+        Script<cylinder_blockade>();
+        Script<collision_turn_stage2>().rotationX = 30;
+        Script<stage2_activate>();
+        var words = Script<anagram>();
+        words.one = "LISTEN".ToCharArray();
+        words.two = "SILENT".ToCharArray();
+        Link();
+    }
+
     // every scene's UI, with each object that UI's code reads
     static void BuildUI()
     {
@@ -65,16 +98,14 @@ public static class Scenes
     static T Script<T>(string name = null) where T : MonoBehaviour => new GameObject(name ?? typeof(T).Name).AddComponent<T>();
 
     // each named field gets a new object named after it, carrying the component that the field takes
-    static void Fill(object script, string fields, bool active = true)
+    static GameObject[] Fill(object script, string fields, bool active = true) => fields.Split(' ').Select(name =>
     {
-        foreach (var name in fields.Split(' '))
-        {
-            var field = script.GetType().GetField(name);
-            var o = new GameObject(name);
-            o.SetActive(active);
-            field.SetValue(script, field.FieldType == typeof(GameObject) ? o : field.FieldType == typeof(Transform) ? o.transform : o.AddComponent(field.FieldType));
-        }
-    }
+        var field = script.GetType().GetField(name);
+        var o = new GameObject(name);
+        o.SetActive(active);
+        field.SetValue(script, field.FieldType == typeof(GameObject) ? o : field.FieldType == typeof(Transform) ? o.transform : o.AddComponent(field.FieldType));
+        return o;
+    }).ToArray();
 
     // count objects name0, name1, ... from (x, y, z), 10 apart along x
     static List<GameObject> Row(string name, int count, float x, float y, float z) => Enumerable.Range(0, count).Select(i =>
