@@ -4,7 +4,7 @@ public class collision_player_2 : MonoBehaviour {
     public ObjRef_level_Two objr2;
     public UI ui;
 
-    void OnCollisonEnter(Collision col)
+    void OnCollisionEnter(Collision col)
     {
         if(col.gameObject == objr2.ballA)
         {
@@ -13,7 +13,7 @@ public class collision_player_2 : MonoBehaviour {
 
         }
 
-        if (col.gameObject == objr2.listofSingleWalls[objr2.listofSingleWalls.Count])
+        if (col.gameObject == objr2.listofSingleWalls[objr2.listofSingleWalls.Count - 1])
         {
             return;
         }
