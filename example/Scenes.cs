@@ -11,6 +11,7 @@ public static class Scenes
         Engine.Scenes[0] = MainMenu;
         Engine.Scenes[1] = LevelOne;
         Engine.Scenes[2] = LevelOneB;
+        Engine.Scenes[3] = LevelTwo;
     }
 
     // scene 0: the main menu, the save screen and the high-score table
@@ -82,6 +83,52 @@ public static class Scenes
         var words = Script<anagram>();
         words.one = "LISTEN".ToCharArray();
         words.two = "SILENT".ToCharArray();
+        Link();
+    }
+
+    // scene 3: level 2, the maze
+    static void LevelTwo()
+    {
+        BuildUI();
+        var level = Script<ObjRef_level_Two>("Level");
+        var player = level.player = new GameObject("Capsule");
+        player.AddComponent<playmove>();
+        player.AddComponent<collision_player_2>();
+        player.AddComponent<Rigidbody>();
+        player.AddComponent<Collider>();
+        Fill(level, "enemy enemyStart treasureWall rewardChest startPoint ballA planker tutoriallevl2 questcompleted thefirspanel gemCountfromlastlevel gem");
+        level.rewardChest.AddComponent<collision_Treasure>().o = player;
+        level.listofSingleWalls = Row("listofSingleWalls", 2, -20, 5, 30);
+        level.startPoint.transform.position = new Vector3(0, 1, 0);
+        level.enemyStart.transform.position = new Vector3(10, 1, 10);
+        level.treasureWall.transform.position = new Vector3(0, 5, 50);
+        level.rewardChest.transform.position = new Vector3(0, 1, 60);
+        var cameras = Script<cameraLookAt>("camLook");
+        Fill(cameras, "mainCam rechest exitOpen enemyDie objectv");
+        cameras.mainCam.transform.position = new Vector3(0, 20, -20);
+        cameras.player = player;
+        cameras.tWall = level.treasureWall;
+        cameras.chests = level.rewardChest;
+        Script<cameraMouseLook>();
+        var capture = Script<collision_Capture>();
+        Fill(capture, "d dwall ewall1 ewall2 killview bOn bOff boxOn boxOff");
+        capture.d.AddComponent<Rigidbody>();
+        capture.dwall.AddComponent<Rigidbody>().useGravity = false;
+        capture.killview.AddComponent<collision_enemykillview>();
+        var drop = Script<collsion_DroptheEnemy>("dte");
+        Fill(drop, "cl twalltrig");
+        drop.twalltrig.AddComponent<collision_treasureWall>();
+        drop.colliderKillview = capture.killview;
+        drop.boxOn = capture.boxOn;
+        drop.boxOff = capture.boxOff;
+        Script<enemyPatrol>("ep").waypoint = Row("waypoint", 2, 10, 1, 15).Select(o => o.transform).ToArray();
+        Script<collision_enemyTravel>().points = Row("points", 2, 30, 1, 10).Select(o => o.transform).ToList();
+        Script<collision_camLookAtChest>();
+        Script<collision_exit>();
+        var wallBlock = Script<collisoni_wallBlock>();
+        Fill(wallBlock, "one");
+        wallBlock.p = level.listofSingleWalls;
+        Script<trigger_Walls>();
         Link();
     }
 
