@@ -11,6 +11,7 @@ public class collsion_cubeLocation : MonoBehaviour {
 
         if (col.gameObject == mine)
         {
+            mine.transform.position = new Vector3(mineStart.transform.position.x, mineStart.transform.position.y, mineStart.transform.position.z);
         }
     }
 }
