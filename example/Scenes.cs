@@ -12,6 +12,7 @@ public static class Scenes
         Engine.Scenes[1] = LevelOne;
         Engine.Scenes[2] = LevelOneB;
         Engine.Scenes[3] = LevelTwo;
+        Engine.Scenes[4] = LevelThree;
     }
 
     // scene 0: the main menu, the save screen and the high-score table
@@ -129,6 +130,47 @@ public static class Scenes
         Fill(wallBlock, "one");
         wallBlock.p = level.listofSingleWalls;
         Script<trigger_Walls>();
+        Link();
+    }
+
+    // scene 4: level 3, rings and mines
+    static void LevelThree()
+    {
+        BuildUI();
+        var level = Script<ObjRef_level_Three>("Level");
+        Fill(level, "player controls ctrlButton tutorialpanel firstPanel playerui escapeNotice highscoreNotice ringtextCount");
+        level.player.AddComponent<playerment3>().player = level.player;
+        level.player.transform.position = new Vector3(0, 0, -50);
+        level.beckon = Row("beckon", 3, 0, 10, 0).Select(o => o.AddComponent<Light>()).ToArray();
+        for (int i = 0; i < 2; i++)
+        {
+            var ring = Script<collision_nextLightON>("ring" + i);
+            ring.nl = level.beckon[i];
+            ring.nextBeckon = new[] { level.beckon[i + 1] };
+        }
+        var rings = Script<player_Recognize_rings>();
+        rings.loop = Row("loop", 2, 0, 20, 0);
+        rings.loopLight = Row("loopLight", 2, 0, 30, 0).Select(o => o.AddComponent<Light>()).ToList();
+        var cannon = Script<cannon_version4>();
+        Fill(cannon, "mineStart mine tower");
+        cannon.tower.AddComponent<tower_spin>();
+        cannon.mineStart.position = cannon.mine.transform.position = new Vector3(0, 0, 100);
+        var mines = Script<collsion_minemove_version>();
+        mines.mine = cannon.mine;
+        Fill(mines, "mine1")[0].transform.position = new Vector3(20, 0, 100);
+        var c1 = new GameObject("c1").transform;
+        c1.position = new Vector3(0, 0, 10);
+        var move = mines.mine.AddComponent<mine_Move>();
+        var move1 = mines.mine1.AddComponent<mine_Move1>();
+        (move.mine, move.mineStart, move.c1) = (mines.mine, cannon.mineStart.gameObject, c1);
+        (move1.mine1, move1.mineStart, move1.c1) = (mines.mine1, cannon.mineStart.gameObject, c1);
+        var endGame = Script<collision_endGame>();
+        endGame.mine = endGame.transform;
+        endGame.mine.position = new Vector3(0, 50, 0);
+        Fill(endGame, "hp")[0].AddComponent<Collider>();
+        var cube = Script<collsion_cubeLocation>();
+        (cube.mine, cube.mineStart) = (cannon.mine, cannon.mineStart.gameObject);
+        Script<gotoescapepanel>();
         Link();
     }
 
