@@ -33,10 +33,7 @@ namespace UnityEngine
         internal static void Load(int scene)
         {
             if (inFrame) { pendingScene = scene; return; }
-            foreach (var o in objects) o.destroyed = true;
-            objects.Clear();
-            routines.Clear();
-            doomed.Clear();
+            Clear();
             Scene = scene;
             if (Scenes.TryGetValue(scene, out var build)) build();
             Wake();
@@ -65,6 +62,14 @@ namespace UnityEngine
             routines.RemoveAll(r => r.owner.gameObject.destroyed);
             doomed.Clear();
             if (pendingScene is int next) { pendingScene = null; Load(next); }
+        }
+
+        static void Clear()
+        {
+            foreach (var o in objects) o.destroyed = true;
+            objects.Clear();
+            routines.Clear();
+            doomed.Clear();
         }
 
         static bool Runs(MonoBehaviour s) => s.enabled && s.gameObject.active && !s.gameObject.destroyed;
@@ -114,10 +119,7 @@ namespace UnityEngine
         // an empty world for a test: no scene, keys, time or saved preferences
         public static void Reset()
         {
-            foreach (var o in objects) o.destroyed = true;
-            objects.Clear();
-            routines.Clear();
-            doomed.Clear();
+            Clear();
             Input.held.Clear();
             Input.down.Clear();
             Input.up.Clear();
