@@ -59,7 +59,6 @@ namespace UnityEngine
             Input.up.Clear();
             inFrame = false;
             foreach (var o in doomed) { o.destroyed = true; objects.Remove(o); }
-            routines.RemoveAll(r => r.owner.gameObject.destroyed);
             doomed.Clear();
             if (pendingScene is int next) { pendingScene = null; Load(next); }
         }
@@ -93,13 +92,12 @@ namespace UnityEngine
         }
 
         // calls a script's method by name, public or not, as Unity does; an exception is printed and play goes on
-        public static bool Call(MonoBehaviour script, string method, params object[] args)
+        public static void Call(MonoBehaviour script, string method, params object[] args)
         {
             var m = script.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (m == null) return false;
+            if (m == null) return;
             try { m.Invoke(script, m.GetParameters().Length == 0 ? null : args); }
             catch (Exception e) { Report(e is TargetInvocationException t ? t.InnerException : e); }
-            return true;
         }
 
         static void Report(Exception e) => Console.WriteLine(e.GetType().Name + ": " + e.Message);
