@@ -1,5 +1,6 @@
 // The host's part of loading a scene, as Unity's scene files would: the objects that the scripts
 // reference (blank placeholders named after the field that first holds them), the scripts, and their fields.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -8,28 +9,33 @@ public static class Scenes
 {
     public static void Register()
     {
-        Engine.Scenes[0] = MainMenu;
-        Engine.Scenes[1] = LevelOne;
-        Engine.Scenes[2] = LevelOneB;
-        Engine.Scenes[3] = LevelTwo;
-        Engine.Scenes[4] = LevelThree;
+        Engine.Scenes[0] = Scene(MainMenu);
+        Engine.Scenes[1] = Scene(LevelOne);
+        Engine.Scenes[2] = Scene(LevelOneB);
+        Engine.Scenes[3] = Scene(LevelTwo);
+        Engine.Scenes[4] = Scene(LevelThree);
     }
+
+    // every scene has its UI, then its own objects, then the links between its scripts
+    static Action Scene(Action build) => () =>
+    {
+        BuildUI();
+        build();
+        Link();
+    };
 
     // scene 0: the main menu, the save screen and the high-score table
     static void MainMenu()
     {
-        BuildUI();
         var save = Script<UI_SAVE_HANDLER>();
         Fill(save, "mainSavePanel");
         Fill(save, "highscorePanel newNamePanel", false);
         Fill(Script<highScoreHandler>(), "name0 score0 name2 score2 name3 score3");
-        Link();
     }
 
     // scene 1: level 1, the rolling world
     static void LevelOne()
     {
-        BuildUI();
         var level = Script<ObjRef_level_One>("Level");
         Fill(level, "player cenp coin tree tree2 bush treeTop pointLight foeLight SphereRoads startPoint coinCOunt tut1 totalgold");
         level.cenp.AddComponent<playerment>();
@@ -52,13 +58,11 @@ public static class Scenes
         pool.theObjectsSpawnPoints = Row("theObjectsSpawnPoints", 2, -20, 711.5f, 40).Select(o => o.transform).ToList();
         Script<collision_roads>();
         Script<collision_Sides>();
-        Link();
     }
 
     // scene 2: level 1B, gems and mines
     static void LevelOneB()
     {
-        BuildUI();
         var level = Script<ObjRef_level_OnePartB>("Level");
         Fill(level, "player startPoint minesEndPoint gemcountpanel tut2 firstpanel gemcounttotal");
         level.player.AddComponent<playerment_stage2>();
@@ -84,13 +88,11 @@ public static class Scenes
         var words = Script<anagram>();
         words.one = "LISTEN".ToCharArray();
         words.two = "SILENT".ToCharArray();
-        Link();
     }
 
     // scene 3: level 2, the maze
     static void LevelTwo()
     {
-        BuildUI();
         var level = Script<ObjRef_level_Two>("Level");
         var player = level.player = new GameObject("Capsule");
         player.AddComponent<playmove>();
@@ -130,13 +132,11 @@ public static class Scenes
         Fill(wallBlock, "one");
         wallBlock.p = level.listofSingleWalls;
         Script<trigger_Walls>();
-        Link();
     }
 
     // scene 4: level 3, rings and mines
     static void LevelThree()
     {
-        BuildUI();
         var level = Script<ObjRef_level_Three>("Level");
         Fill(level, "player controls ctrlButton tutorialpanel firstPanel playerui escapeNotice highscoreNotice ringtextCount");
         level.player.AddComponent<playerment3>().player = level.player;
@@ -171,7 +171,6 @@ public static class Scenes
         var cube = Script<collsion_cubeLocation>();
         (cube.mine, cube.mineStart) = (cannon.mine, cannon.mineStart.gameObject);
         Script<gotoescapepanel>();
-        Link();
     }
 
     // every scene's UI, with each object that UI's code reads
