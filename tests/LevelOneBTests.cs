@@ -80,6 +80,7 @@ public class LevelOneBTests : Play
     [InlineData("collision_mine_attack4", "mine4", "mineStartPoint4")]
     public void MineFliesAtThePlayerInItsZoneAndGoesBackWhenLeft(string zone, string mine, string start)
     {
+        mine += "(Clone)"; // the mine that the zone spawns at its start is the one that flies
         Do("frames 1", $"send {zone} OnTriggerEnter gemSpawn0", "frames 5");
         Assert.False(Active(mine));
         Assert.Equal(At(start), At(mine));

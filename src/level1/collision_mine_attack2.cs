@@ -10,7 +10,7 @@ public class collision_mine_attack2 : MonoBehaviour {
 	bool isTriggered;
 
 	void Start () {
-		Instantiate (mine2, mineStartPoint2.transform.position, mineStartPoint2.transform.rotation);
+		mine2 = Instantiate (mine2, mineStartPoint2.transform.position, mineStartPoint2.transform.rotation);
 	}
 	void OnTriggerEnter (Collider other) {
 		if (other.gameObject == objr1B.player){

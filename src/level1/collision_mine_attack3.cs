@@ -10,7 +10,7 @@ public class collision_mine_attack3 : MonoBehaviour {
 	bool isTriggered;
 
 	void Start () {
-		Instantiate (mine3, mineStartPoint3.transform.position, mineStartPoint3.transform.rotation);
+		mine3 = Instantiate (mine3, mineStartPoint3.transform.position, mineStartPoint3.transform.rotation);
 	}
 	void OnTriggerEnter (Collider other) {
 		if (other.gameObject == objr1B.player){

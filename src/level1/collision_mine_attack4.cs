@@ -10,7 +10,7 @@ public class collision_mine_attack4 : MonoBehaviour {
 	bool isTriggered;
 
 	void Start () {
-		Instantiate (mine4, mineStartPoint4.transform.position, mineStartPoint4.transform.rotation);
+		mine4 = Instantiate (mine4, mineStartPoint4.transform.position, mineStartPoint4.transform.rotation);
 	}
 	void OnTriggerEnter (Collider other) {
 		if (other.gameObject == objr1B.player){

@@ -10,7 +10,7 @@ public class collsion_mineAttack : MonoBehaviour {
 	bool isTriggered;
 	
 	void Start () {
-		Instantiate (mine, mineStartPoint.transform.position, mineStartPoint.transform.rotation);
+		mine = Instantiate (mine, mineStartPoint.transform.position, mineStartPoint.transform.rotation);
 	}
 	void OnTriggerEnter (Collider other) {
 		if (other.gameObject == objr1B.player){
