@@ -18,8 +18,10 @@ public class LevelTwoTests : Play
     [Fact]
     public void LevelStartsAndItsPanelsLeadToPlay()
     {
-        Do("frames 1");
-        Assert.Equal("150", Text("gem"));
+        PlayerPrefs.SetInt("gemcount", 160);
+        Do("frames 2");
+        Assert.Equal("160", Text("gem"));
+        Assert.Equal(160, PlayerPrefs.GetInt("gemcount"));
         Assert.Equal(At("enemyStart"), At("enemy"));
         Assert.Equal(At("startPoint"), At("Capsule"));
         Assert.True(Active("gemCountfromlastlevel"));

@@ -39,7 +39,7 @@ public class ObjRef_level_Two : MonoBehaviour {
 
         Debug.Log("gemcount 1:  " + gc);
 
-        PlayerPrefs.SetInt("gemcount", 150);
+        PlayerPrefs.SetInt("gemcount", gc);
         int gemcountcheck= PlayerPrefs.GetInt("gemcount");
 
         Debug.Log("gemcount 1:  " + gemcountcheck);
@@ -106,7 +106,7 @@ public class ObjRef_level_Two : MonoBehaviour {
     // Update is called once per frame
     void Update ()
     {
-        int aaa = 150;
+        int aaa = PlayerPrefs.GetInt("gemcount");
         gem.text = (aaa).ToString();
 
 
