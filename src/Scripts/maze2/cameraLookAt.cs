@@ -47,8 +47,7 @@ public class cameraLookAt : MonoBehaviour {
         exitOpen.enabled = false;
         mainCam.enabled = false;
         rechest.enabled = true;
-        rechest = mainCam;
-        mainCam.transform.LookAt(chests.transform.position);
+        rechest.transform.LookAt(chests.transform.position);
 
 
     }
@@ -59,7 +58,6 @@ public class cameraLookAt : MonoBehaviour {
         exitOpen.enabled = true;
         rechest.enabled = false;
         mainCam.enabled = false;
-        exitOpen = mainCam;
         exitOpen.transform.LookAt(tWall.transform.position);
 
     }
