@@ -67,15 +67,16 @@ public class LevelTwoTests : Play
         Assert.True(On("mainCam"));
         Assert.True(Sees("mainCam", "objectv"));
         Do("click camLook SwitchtoExit");
-        Assert.True(On("exitOpen"));
-        Assert.False(On("mainCam"));
-        Assert.True(Sees("mainCam", "treasureWall"));
+        Assert.Equal(new[] { false, false, true, false }, new[] { "mainCam", "rechest", "exitOpen", "enemyDie" }.Select(On));
+        Assert.True(Sees("exitOpen", "treasureWall"));
         Do("click camLook SwitchtoChest");
+        Assert.Equal(new[] { false, true, false, false }, new[] { "mainCam", "rechest", "exitOpen", "enemyDie" }.Select(On));
+        Assert.True(Sees("rechest", "rewardChest"));
+        Do("click camLook SwitchtoMain", "send collision_camLookAtChest OnTriggerEnter Capsule");
         Assert.True(On("rechest"));
         Assert.False(On("mainCam"));
-        Assert.True(Sees("mainCam", "rewardChest"));
-        Do("send collision_camLookAtChest OnTriggerEnter Capsule");
-        Assert.True(On("mainCam"));
+        Do("send collision_camLookAtChest OnTriggerExit Capsule");
+        Assert.Equal(new[] { true, false, false, false }, new[] { "mainCam", "rechest", "exitOpen", "enemyDie" }.Select(On));
         Assert.True(Sees("mainCam", "Capsule"));
     }
 

@@ -6,6 +6,10 @@ public class collision_camLookAtChest : MonoBehaviour {
     void OnTriggerEnter(Collider col)
     {
         camLook.SwitchtoChest();
+    }
+
+    void OnTriggerExit(Collider col)
+    {
         camLook.SwitchtoMain();
     }
 }
