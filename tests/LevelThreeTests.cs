@@ -24,9 +24,9 @@ public class LevelThreeTests : Play
         Assert.True(Active("playerui"));
         Assert.False(Active("firstPanel"));
         Do("send ring0 OnTriggerEnter player", "frames 1");
-        Assert.Equal(190, PlayerPrefs.GetInt("playerScore"));
-        Assert.Equal(3, PlayerPrefs.GetInt("ringcount"));
-        Assert.Equal("1903", Text("ringtextCount"));
+        Assert.Equal(170, PlayerPrefs.GetInt("playerScore"));
+        Assert.Equal(1, PlayerPrefs.GetInt("ringcount"));
+        Assert.Equal("            1", Text("ringtextCount"));
     }
 
     [Fact]
@@ -39,6 +39,7 @@ public class LevelThreeTests : Play
         Assert.False(Active("ctrlbutton"));
         Do("release M", "frames 1");
         Assert.True(Get<Image>("ctrlButton").enabled);
+        Assert.False(Get<Image>("controls").enabled);
         Assert.False(Active("crtlList"));
         Assert.True(Active("ctrlbutton"));
     }
@@ -64,8 +65,8 @@ public class LevelThreeTests : Play
         Do("send ring0 OnTriggerEnter player", "send ring1 OnTriggerEnter player");
         Assert.True(Get<Light>("beckon1").enabled);
         Assert.All(Enumerable.Range(0, 3), i => Assert.Equal(Color.red, Get<Light>("beckon" + i).color));
-        Assert.Equal(80, Ui.score);
-        Assert.Equal(6, Get<ObjRef_level_Three>("Level").rings);
+        Assert.Equal(40, Ui.score);
+        Assert.Equal(2, Get<ObjRef_level_Three>("Level").rings);
         var level = Get<ObjRef_level_Three>("Level");
         level.ActivateLight(null);
         Assert.True(Get<Light>("beckon2").enabled);

@@ -63,11 +63,11 @@ public class ObjRef_level_Three : MonoBehaviour
         foreach (Light l in beckon)
         {
             l.color = Color.red;
-            ui.Score();
-            ui.UpdateScore();
-            rings = rings + 1;
-            ringtextCount.text = "            " + rings;
         }
+        ui.Score();
+        ui.UpdateScore();
+        rings = rings + 1;
+        ringtextCount.text = "            " + rings;
     }
 
     public void OnClickTutorialtofirspanel()
@@ -109,7 +109,7 @@ public class ObjRef_level_Three : MonoBehaviour
 
         PlayerPrefs.SetInt("playerScore", ui.score);
         PlayerPrefs.SetInt("ringcount", rings);
-        ringtextCount.text = ui.score.ToString() + rings.ToString();
+        ringtextCount.text = "            " + rings;
         PlayerPrefs.Save();
 
         if (Input.GetKeyDown(KeyCode.M))
@@ -124,7 +124,7 @@ public class ObjRef_level_Three : MonoBehaviour
         if (Input.GetKeyUp(KeyCode.M))
         {
 
-            
+            controls.enabled = false;
             ctrlButton.enabled = true;
         }
 
