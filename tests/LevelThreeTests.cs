@@ -97,6 +97,13 @@ public class LevelThreeTests : Play
         Assert.Equal(At("mineStart"), At("mine"));
         Do("send cannon_version4 OnTriggerExit player");
         Assert.True(Get<tower_spin>("tower").enabled);
+        // staying each frame waits out one attack at a time, and leaving cancels the one that waits
+        Do("send cannon_version4 OnTriggerEnter player");
+        for (int i = 0; i < 260; i++) Do("send cannon_version4 OnTriggerStay player", "frames 1");
+        Assert.Equal(At("mineStart"), At("mine"));
+        Find("mine").transform.position = new Vector3(5, 5, 5);
+        Do("send cannon_version4 OnTriggerStay player", "frames 1", "send cannon_version4 OnTriggerExit player", "frames 300");
+        Assert.Equal(new Vector3(5, 5, 5), At("mine"));
     }
 
     [Fact]

@@ -14,6 +14,9 @@ public class cannon_version4 : MonoBehaviour {
     //checking if the game object was inside of the trigger
     private bool withinTrigger;
 
+    //checking if an attack is already waiting
+    private bool attacking;
+
     private float time;
 
 	// Use this for initialization
@@ -39,7 +42,7 @@ public class cannon_version4 : MonoBehaviour {
 
     void OnTriggerStay(Collider col)
     {
-        if (col.gameObject == objr3.player)
+        if (col.gameObject == objr3.player && !attacking)
         {
 
             StartCoroutine(Attack());
@@ -59,12 +62,14 @@ public class cannon_version4 : MonoBehaviour {
 
     IEnumerator Attack()
     {
+        attacking = true;
+        yield return new WaitForSeconds(5);
         if (withinTrigger == true)
         {
-            yield return new WaitForSeconds(5);
             mine.transform.position = new Vector3(mineStart.transform.position.x, mineStart.transform.position.y, mineStart.transform.position.z);
            
             
         }
+        attacking = false;
     }
 }
