@@ -101,9 +101,9 @@ public class LevelTwoTests : Play
     [Fact]
     public void KillViewAndTheFKeyDropTheEnemy()
     {
-        Do("frames 1", "send killview OnTriggerEnter Capsule");
+        Do("frames 1", "send killview OnTriggerStay Capsule", "frames 1", "send killview OnTriggerStay Capsule");
         Assert.True(Active("teach2"));
-        Do("press F", "send killview OnTriggerEnter Capsule");
+        Do("press F", "send killview OnTriggerStay Capsule");
         Assert.False(Active("teach2"));
         Assert.Equal(10, Ui.score);
         Do("frames 1");

@@ -6,7 +6,7 @@ public class collision_enemykillview : MonoBehaviour {
     public cameraLookAt camLook;
     public UI ui;
 
-    void OnTriggerEnter(Collider col)
+    void OnTriggerStay(Collider col)
     {
 
         if (col.gameObject == objr2.player)
