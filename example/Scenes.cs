@@ -55,7 +55,7 @@ public static class Scenes
         var pool = Script<POOL>();
         pool.theObjects = Row("theObjects", 2, 0, 0, 50);
         pool.theObjectsIndex = new List<int> { 0, 1 };
-        pool.theObjectsSpawnPoints = Row("theObjectsSpawnPoints", 2, -20, 711.5f, 40).Select(o => o.transform).ToList();
+        pool.theObjectsSpawnPoints = Row("theObjectsSpawnPoints", 3, -20, 711.5f, 40).Select(o => o.transform).ToList();
         Script<collision_roads>();
         Script<collision_Sides>();
     }

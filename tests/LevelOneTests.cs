@@ -16,7 +16,9 @@ public class LevelOneTests : Play
         Assert.False(Active("PlayerUI") || Active("youlosePanel") || Active("coinCOunt") || Active("tut1"));
         Assert.Equal(At("startPoint"), At("player"));
         Assert.Equal(new[] { At("coinEndPoints0"), At("coinEndPoints1") }, Coins.Select(c => c.transform.position));
-        Assert.Contains(Engine.Objects, o => o.name == "theObjects0(Clone)" && o.transform.position == At("theObjectsSpawnPoints1"));
+        Assert.All(new[] { "theObjects0", "theObjects1" }, name => Assert.All(new[] { "0", "1", "2" }, point =>
+            Assert.Contains(Engine.Objects, o => o.name == name + "(Clone)" && o.transform.position == At("theObjectsSpawnPoints" + point))));
+        Assert.Equal(new[] { "theObjects0", "theObjects1" }, Get<POOL>("POOL").theObjects.Select(o => o.name));
         Assert.All(new[] { "SphereRoads", "tree", "tree2", "bush", "treeTop", "coin" },
             name => Assert.NotEqual(new Vector3(0, 0, 0), Find(name).transform.eulerAngles));
         Do("click Level NextLevel", "click Level Showcoins");

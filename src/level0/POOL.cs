@@ -13,10 +13,10 @@ public class POOL : MonoBehaviour {
 	void Start () {
 		for (int i = 0; i < theObjectsIndex.Count; i++) {
 			for (int x = 0; x < theObjects.Count; x++) {
-				theObjects[x] = theObjects[theObjectsIndex[i]];
+				GameObject theObject = theObjects[theObjectsIndex[i]];
 
 				for (int e = 0; e < theObjectsSpawnPoints.Count; e++) {
-					Instantiate(theObjects[x], theObjectsSpawnPoints[theObjectsIndex[e]].transform.position, theObjectsSpawnPoints[theObjectsIndex[e]].transform.rotation);
+					Instantiate(theObject, theObjectsSpawnPoints[e].transform.position, theObjectsSpawnPoints[e].transform.rotation);
 				}
 			}
 		}
