@@ -174,7 +174,7 @@ public class LevelTwoTests : Play
         Do("send collisoni_wallBlock OnTriggerEnter one");
         Assert.Equal(new Vector3(-0.5f, -0.01f, -0.5f), At("ballA"));
         Do("send trigger_Walls OnTriggerEnter Capsule");
-        Assert.Equal(RigidbodyConstraints.FreezePositionZ, Get<Rigidbody>("Capsule").constraints);
+        Assert.Equal(RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionZ, Get<Rigidbody>("Capsule").constraints);
         Do("send Capsule OnCollisionEnter ballA", "send Capsule OnCollisionEnter listofSingleWalls1");
         Assert.Equal(10, Ui.score);
     }

@@ -10,7 +10,7 @@ public class trigger_Walls : MonoBehaviour {
         if (col.gameObject == objr2.player)
         {
             objr2.player.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionX;
-            objr2.player.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionZ;
+            objr2.player.GetComponent<Rigidbody>().constraints |= RigidbodyConstraints.FreezePositionZ;
         }
 
     }
