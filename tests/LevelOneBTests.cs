@@ -97,9 +97,12 @@ public class LevelOneBTests : Play
     [Fact]
     public void MineIntoTheFloorScoresAndAttackHurts()
     {
-        Do("frames 1", "send floor OnTriggerEnter mine", "click Level Attack");
+        Do("frames 1", "send floor OnTriggerEnter mine");
+        Ui.health = 100;
+        Do("click Level Attack");
         Assert.Equal("              : 10", Text("ScoreText"));
-        Assert.Equal(-10, Ui.health);
+        Assert.Equal(90, Ui.health);
+        Assert.Equal(90, Get<UnityEngine.UI.Slider>("HealthBarText").value);
     }
 
     [Fact]
@@ -124,7 +127,7 @@ public class LevelOneBTests : Play
     {
         Do("frames 2");
         var tally = Get<anagram>("anagram").alphaArray;
-        Assert.All("LISTEN", c => Assert.Equal(2, tally[c - 'A']));
-        Assert.Equal(12, tally.Sum());
+        Assert.All("LISTEN", c => Assert.Equal(1, tally[c - 'A']));
+        Assert.Equal(6, tally.Sum());
     }
 }

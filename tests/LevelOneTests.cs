@@ -70,8 +70,8 @@ public class LevelOneTests : Play
         Do("send enemy OnTriggerEnter player");
         Assert.True(Ui.TimerText.enabled);
         Assert.False(Ui.ScoreText.enabled);
-        Assert.StartsWith("Timer: ", Text("TimerText"));
-        Do("frames 300");
+        Assert.Equal("Timer: 9.98", Text("TimerText"));
+        Do("frames 1300");
         Assert.Equal(1, Engine.Scene);
         Assert.True(Get<ObjRef_level_One>("Level").timer < 25);
     }

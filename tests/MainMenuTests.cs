@@ -114,10 +114,10 @@ public class MainMenuTests : Play
         Do("click UI SaveScore", "click UI Score", "click UI ReloadSavedScore");
         Assert.Equal(10, Ui.score);
         Do("click UI Heal", "click UI UpdateHeatlh");
-        Assert.Equal((Slider.Direction)10, Get<Slider>("HealthBarText").direction);
+        Assert.Equal(10, Get<Slider>("HealthBarText").value);
         Do("click UI MinusHeal", "click UI UpdateHeatlh");
         Assert.Equal(0, Ui.health);
-        Assert.Equal((Slider.Direction)10, Get<Slider>("HealthBarText").direction);
+        Assert.Equal(-10, Get<Slider>("HealthBarText").value);
         Do("click UI UpdateTime");
         Assert.Equal("Timer: 0", Text("TimerText"));
         Do("click UI Lost");

@@ -71,7 +71,7 @@ public class UI : MonoBehaviour {
     }
 
     public void CountDown (float startFrom){
-        startFrom = time;
+        time = startFrom;
         time -= Time.deltaTime;
     }
     
@@ -90,10 +90,10 @@ public class UI : MonoBehaviour {
     }
 
     public void UpdateHeatlh () {
-        HealthBarText.direction = HealthBarText.direction + addedAmt;
+        HealthBarText.value = health;
 
         if (health < addedAmt) {
-            HealthBarText.direction = HealthBarText.direction - addedAmt;
+            HealthBarText.value = HealthBarText.value - addedAmt;
         }
     }
 

@@ -12,6 +12,7 @@ public class anagram : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
+		alphaArray = new int[26];
 		for (int i = 0; i < one.Length; i++)
 		{
 			var c = (char)one[i];

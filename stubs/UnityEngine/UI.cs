@@ -17,7 +17,6 @@ namespace UnityEngine.UI
 
     public class Slider : Behaviour
     {
-        public enum Direction { LeftToRight, RightToLeft, BottomToTop, TopToBottom }
-        public Direction direction;
+        public float value;
     }
 }
