@@ -36,6 +36,10 @@ public class LevelOneBTests : Play
         Assert.Equal(new Vector3(0, 10, -9), At("player"));
         Do("press RightArrow", "frames 5", "release RightArrow");
         Assert.Equal(0.8f, Find("player").transform.eulerAngles.y, 3);
+        Do("press Space", "press DownArrow", "frames 1");
+        Time.deltaTime = 0.05f; // a longer frame: the jump and the dip still end where they started
+        Do("release Space", "release DownArrow", "frames 1");
+        Assert.Equal(10, At("player").y, 3);
     }
 
     [Fact]

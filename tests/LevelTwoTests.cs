@@ -106,6 +106,7 @@ public class LevelTwoTests : Play
         Do("press F", "send killview OnTriggerStay Capsule");
         Assert.False(Active("teach2"));
         Assert.Equal(10, Ui.score);
+        Time.deltaTime = 0.05f; // the plank's place does not hang on the frame's length
         Do("frames 1");
         Assert.Equal(new Vector3(0, 0, 40), At("planker"));
         Assert.True(Active("enemy"));

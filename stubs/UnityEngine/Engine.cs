@@ -122,6 +122,7 @@ namespace UnityEngine
             Input.down.Clear();
             Input.up.Clear();
             frame = 0;
+            Time.deltaTime = 0.02f;
             pendingScene = null;
             PlayerPrefs.Clear();
         }

@@ -75,7 +75,7 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float deltaTime => 0.02f;
+        public static float deltaTime = 0.02f; // only a test sets another; Engine.Reset puts it back
     }
 
     public static class Random

@@ -33,11 +33,11 @@ public class playerment_stage2 : MonoBehaviour {
            
             if (Input.GetKeyDown(KeyCode.Space))
             {
-                gameObject.transform.position += transform.up * Time.deltaTime * 350;
+                gameObject.transform.position += transform.up * 7;
             }
             if (Input.GetKeyUp(KeyCode.Space))
             {
-                gameObject.transform.position -= transform.up * Time.deltaTime * 350;
+                gameObject.transform.position -= transform.up * 7;
             }
             
             if (Input.GetKeyDown(KeyCode.LeftShift))
@@ -70,20 +70,20 @@ public class playerment_stage2 : MonoBehaviour {
             }
             if (Input.GetKeyDown(KeyCode.DownArrow))
             {
-                gameObject.transform.position -= transform.up * Time.deltaTime * 50;
+                gameObject.transform.position -= transform.up;
             }
             if (Input.GetKeyUp(KeyCode.DownArrow))
             {
-                gameObject.transform.position += transform.up * Time.deltaTime * 50;
+                gameObject.transform.position += transform.up;
             }
 
             if (Input.GetKeyDown(KeyCode.Space))
             {
-                gameObject.transform.position += transform.up * Time.deltaTime * 350;
+                gameObject.transform.position += transform.up * 7;
             }
             if (Input.GetKeyUp(KeyCode.Space))
             {
-                gameObject.transform.position -= transform.up * Time.deltaTime * 350;
+                gameObject.transform.position -= transform.up * 7;
             }
 
             if (Input.GetKeyDown(KeyCode.LeftShift))

@@ -30,7 +30,7 @@ public class collsion_DroptheEnemy : MonoBehaviour {
         {
             camLook.SwitchCams();
 
-            objr2.planker.transform.position = new Vector3(0, 0, 2000 * Time.deltaTime);
+            objr2.planker.transform.position = new Vector3(0, 0, 40);
 
 
         }
