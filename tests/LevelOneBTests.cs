@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// scene 2, level 1B: jobs 13 to 19 of shared/jobs.md, the score of 150, the mines' zones and the direction switch
+// scene 2, level 1B: each of its jobs, the score of 150, the mines' zones and the direction switch
 public class LevelOneBTests : Play
 {
     public LevelOneBTests() => Load(2);

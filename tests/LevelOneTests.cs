@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// scene 1, level 1: jobs 8 to 12 of shared/jobs.md, and the score of 50 that ends the level
+// scene 1, level 1: each of its jobs, and the score of 50 that ends the level
 public class LevelOneTests : Play
 {
     public LevelOneTests() => Load(1);

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// scene 4, level 3: jobs 30 to 35 of shared/jobs.md, the mines near and far, the cannon's 5 seconds and the M key
+// scene 4, level 3: each of its jobs, the mines near and far, the cannon's 5 seconds and the M key
 public class LevelThreeTests : Play
 {
     public LevelThreeTests() => Load(4);

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// scene 3, level 2, the maze: jobs 20 to 29 of shared/jobs.md, the F key, capture and the patrol's turn
+// scene 3, level 2, the maze: each of its jobs, the F key, capture and the patrol's turn
 public class LevelTwoTests : Play
 {
     public LevelTwoTests() => Load(3);

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// scene 0: jobs 1 to 7 of shared/jobs.md, and the high-score table's rules
+// scene 0: each of its jobs, and the high-score table's rules
 public class MainMenuTests : Play
 {
     public MainMenuTests() => Load(0);
