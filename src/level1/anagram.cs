@@ -15,7 +15,7 @@ public class anagram : MonoBehaviour {
 		alphaArray = new int[26];
 		for (int i = 0; i < one.Length; i++)
 		{
-			var c = (char)one[i];
+			var c = one[i];
 			if (c >= 'A' && c <= 'Z') {
 				alphaArray[c - 'A']++; // get a count by alphabetical order
 			}
