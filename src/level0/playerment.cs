@@ -16,7 +16,7 @@ public class playerment : MonoBehaviour {
 			gameObject.transform.Rotate(-transform.right * Time.deltaTime * 10);
 		}
 		if ((Input.GetKey(KeyCode.D))  || (Input.GetKey(KeyCode.RightArrow))) {
-			gameObject.transform.position = gameObject.transform.position - -transform.right * Time.deltaTime * 20;
+			gameObject.transform.position = gameObject.transform.position + transform.right * Time.deltaTime * 20;
 			}
 		if ((Input.GetKey(KeyCode.LeftShift))  || (Input.GetKey(KeyCode.RightShift))) {
 			gameObject.transform.Rotate(transform.right * Time.deltaTime * 50);
