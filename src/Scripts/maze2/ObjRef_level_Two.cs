@@ -45,7 +45,7 @@ public class ObjRef_level_Two : MonoBehaviour {
         Debug.Log("gemcount 1:  " + gemcountcheck);
         Debug.Log(gem.text);
 
-        gem.text = (gemcountcheck).ToString(); 
+        gem.text = gemcountcheck.ToString(); 
         enemy.transform.position = enemyStart.transform.position; //places the enemy at the start point.	
         player.transform.position = startPoint.transform.position; //places the player at the start point
         ballbox = GetComponent<Collider>();
@@ -106,8 +106,7 @@ public class ObjRef_level_Two : MonoBehaviour {
     // Update is called once per frame
     void Update ()
     {
-        int aaa = PlayerPrefs.GetInt("gemcount");
-        gem.text = (aaa).ToString();
+        gem.text = PlayerPrefs.GetInt("gemcount").ToString();
 
 
     if (ui.teach == null)
