@@ -37,7 +37,7 @@ public class ObjRef_level_Three : MonoBehaviour
         controls.enabled = false;
         ctrlButton.enabled = false;
         
-        int a = PlayerPrefs.GetInt("ringCount", 0);
+        PlayerPrefs.GetInt("ringCount", 0);
 
 
     }
