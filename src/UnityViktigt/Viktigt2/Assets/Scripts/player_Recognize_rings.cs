@@ -8,9 +8,9 @@ public class player_Recognize_rings : MonoBehaviour {
 
 	void OnCollisionEnter( Collision col )
 	{
-		foreach (GameObject wtf in loop) 
+		foreach (GameObject ring in loop) 
 		{
-			wtf.SetActive(false);
+			ring.SetActive(false);
 		
 		}
 		foreach (Light lite in loopLight) 
