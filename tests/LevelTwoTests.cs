@@ -9,6 +9,8 @@ public class LevelTwoTests : Play
     public LevelTwoTests() => Load(3);
 
     static bool On(string camera) => Get<Camera>(camera).enabled;
+    // whether mainCam, rechest, exitOpen and enemyDie are on, in that order
+    static bool[] CamerasOn => new[] { "mainCam", "rechest", "exitOpen", "enemyDie" }.Select(On).ToArray();
     static bool Sees(string camera, string target)
     {
         var toTarget = At(target) - At(camera);
@@ -62,21 +64,21 @@ public class LevelTwoTests : Play
     public void CamerasSwitchAndLook()
     {
         Do("frames 1");
-        Assert.Equal(new[] { true, false, false, false }, new[] { "mainCam", "rechest", "exitOpen", "enemyDie" }.Select(On));
+        Assert.Equal(new[] { true, false, false, false }, CamerasOn);
         Do("click camLook SwitchCams");
         Assert.True(On("mainCam"));
         Assert.True(Sees("mainCam", "objectv"));
         Do("click camLook SwitchtoExit");
-        Assert.Equal(new[] { false, false, true, false }, new[] { "mainCam", "rechest", "exitOpen", "enemyDie" }.Select(On));
+        Assert.Equal(new[] { false, false, true, false }, CamerasOn);
         Assert.True(Sees("exitOpen", "treasureWall"));
         Do("click camLook SwitchtoChest");
-        Assert.Equal(new[] { false, true, false, false }, new[] { "mainCam", "rechest", "exitOpen", "enemyDie" }.Select(On));
+        Assert.Equal(new[] { false, true, false, false }, CamerasOn);
         Assert.True(Sees("rechest", "rewardChest"));
         Do("click camLook SwitchtoMain", "send collision_camLookAtChest OnTriggerEnter Capsule");
         Assert.True(On("rechest"));
         Assert.False(On("mainCam"));
         Do("send collision_camLookAtChest OnTriggerExit Capsule");
-        Assert.Equal(new[] { true, false, false, false }, new[] { "mainCam", "rechest", "exitOpen", "enemyDie" }.Select(On));
+        Assert.Equal(new[] { true, false, false, false }, CamerasOn);
         Assert.True(Sees("mainCam", "Capsule"));
     }
 
